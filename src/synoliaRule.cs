@@ -170,6 +170,7 @@ namespace TorlaNor
                     htmlCode.Text = Htm;
 
                     //提取listUrl
+                    if (listUrl != "") listUrl += "｜";
                     foreach (string item in FileHelper.GetHyperLinks(Htm, target.ListRule, target.ListFilter))
                     {
                         // Links from every page are gathered into one string, joined with the
