@@ -55,6 +55,7 @@ namespace TorlaNor {
             // 
             // timComped
             // 
+            this.timComped.Enabled = true;
             this.timComped.Tick += new System.EventHandler(this.timer3_Tick);
             // 
             // pnlWb

@@ -350,6 +350,7 @@ namespace TorlaNor
         {
             this.Show();
             wl.Close();
+            iscom = true;
         }
 
         private void toolStripStatusLabel1_Click(object sender, EventArgs e)

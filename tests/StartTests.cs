@@ -47,6 +47,7 @@ namespace RallaLia.Tests
         {
             string[] seen = null;
             bool loadingClosed = false;
+            string clock = null;
             var dialogs = RunProgram(main =>
             {
                 formLoading loading = Ui.Get<formLoading>(main, "wl");
@@ -54,11 +55,19 @@ namespace RallaLia.Tests
                     loading.Visible.ToString(), main.Visible.ToString() };
                 Ui.Call(main, "timer1_Tick", main, EventArgs.Empty);
                 loadingClosed = loading.IsDisposed;
+                Label lblTime = Ui.Get<Label>(main, "lblTime");
+                for (int i = 0; i < 100 && lblTime.Text == "label4"; i++)
+                {
+                    Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                clock = lblTime.Text;
                 Ui.Call(main, "lbl_Close_Click", main, EventArgs.Empty);
             });
 
             Assert.Equal(new[] { "部门：销售部", "操作者：张三", "ok", "True", "True" }, seen);
             Assert.True(loadingClosed);
+            Assert.StartsWith(DateTime.Now.ToLongDateString(), clock);
             Assert.Equal(new[] { "确认提示|您确定退出吗？" }, dialogs);
         }
 
