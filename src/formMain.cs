@@ -754,15 +754,18 @@ namespace TorlaNor
             string htmlStr = string.Empty;
             try
             {
-                WebRequest request = WebRequest.Create(url);
+                WebRequest request = WebRequest.CreateHttp(url);
                 request.Timeout = 30000;
                 request.Headers.Set("Pragma", "no-cache");
-                Stream stream = request.GetResponse().GetResponseStream();
+                using (WebResponse response = request.GetResponse())
+                {
+                    Stream stream = response.GetResponseStream();
 
-                Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
-                StreamReader sr = new StreamReader(stream, encode);
-                htmlStr = sr.ReadToEnd();
-                sr.Close();
+                    Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
+                    StreamReader sr = new StreamReader(stream, encode);
+                    htmlStr = sr.ReadToEnd();
+                    sr.Close();
+                }
             }
             catch (Exception)
             {
@@ -773,7 +776,13 @@ namespace TorlaNor
         {
             StringBuilder str = new StringBuilder();
             str.Append("");
-            FileStream fs = new FileStream(url, System.IO.FileMode.Open);
+            string dir = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+            string path = Path.GetFullPath(Path.Combine(dir, url));
+            if (!path.StartsWith(dir, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new UnauthorizedAccessException(url);
+            }
+            FileStream fs = new FileStream(path, System.IO.FileMode.Open);
             StreamReader sr = new StreamReader(fs);
             str.Append(sr.ReadToEnd());
             sr.Close();

@@ -155,7 +155,6 @@ namespace TorlaNor
 
                     PageInfo info = pageSet.ItemAt(0);
                     pageSet.RemoveAt(0);
-                    post_flag = true;
                     upload_count++;
 
                     string dstUrl = info.PageUrl;

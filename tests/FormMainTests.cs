@@ -99,11 +99,17 @@ namespace RallaLia.Tests
             Assert.Contains("<title>示例商城 第1页</title>", form.GetHtml("http://shop.example/list.htm"));
             Assert.Equal("", form.GetHtml("http://shop.example/none.htm"));
 
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "menu.json");
             File.WriteAllText(file, "{\"menu\":[\"unit\",\"order\"]}");
             Assert.Equal("{\"menu\":[\"unit\",\"order\"]}", form.GetJson(file));
             File.Delete(file);
             Assert.Throws<FileNotFoundException>(() => form.GetJson(file));
+
+            string outside = Path.GetTempFileName();
+            File.WriteAllText(outside, "secret");
+            Assert.Throws<UnauthorizedAccessException>(() => form.GetJson(outside));
+            Assert.Equal("", form.GetHtml(new Uri(outside).AbsoluteUri));
+            File.Delete(outside);
         }
 
         [Fact]

@@ -54,6 +54,10 @@ namespace RallaLia.Tests
                 "&pic=" + string.Join("｜", Enumerable.Range(1, 6).Select(n => "<img src=\"img/" + day + "/" + n + ".jpg\">")), Text(rule, "resultCode"));
             Assert.Equal(Enumerable.Range(1, 6).Select(n => AppDomain.CurrentDomain.BaseDirectory + day + "\\" + n + ".jpg"),
                 Text(rule, "upload_box").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+
+            Site.RuleSet("5", "\\d+</ListRule>", "[12]</ListRule>");
+            rule = Open("5", "http://shop.example/list.htm", "7", out dialogs);
+            Assert.StartsWith("pageID=7&iurls=6&listurl=detail.htm？id＝1｜detail.htm？id＝2&title=", Text(rule, "resultCode"));
         }
 
         [Fact]
@@ -123,6 +127,12 @@ namespace RallaLia.Tests
             Assert.Equal("新版商品列表", Text(rule, "currule"));
 
             Assert.Equal(new[] { "|没有要提交的数据！" }, Ui.Dialogs(() => Ui.Click(rule, "btnPost")));
+
+            Site.RuleSet("6", "&lt;li&gt;</ItemStart>", "&lt;dl&gt;</ItemStart>");
+            rule = Open("6", "http://shop.example/list.htm", "7", out dialogs);
+            Assert.Equal("|所提供的模板均不能获取正确的结果", dialogs[1]);
+            Assert.Equal("|没有合适的模板!", dialogs.Last());
+            Assert.Equal("", Text(rule, "resultCode"));
         }
 
         [Fact]
