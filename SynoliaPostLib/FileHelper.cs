@@ -140,7 +140,7 @@ namespace SynoliaPostLib
         /// <summary>
         /// 提交服务器接受时（回复以 "ok:" 开头）返回 true，否则（"error:"）返回 false；message 为前缀之后的内容。
         /// </summary>
-        public static bool IsErrorForPost(string reply, out string message)
+        public static bool IsPostAccepted(string reply, out string message)
         {
             reply = reply ?? "";
             int colon = reply.IndexOf(':');

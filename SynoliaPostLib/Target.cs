@@ -17,7 +17,7 @@ namespace SynoliaPostLib
         public string ListFilter { get; set; }
         public List<Rule> Rules { get; set; }
 
-        public static Target ParshFromXML(string xml)
+        public static Target ParseFromXML(string xml)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(Target));
             using (StringReader reader = new StringReader(xml))

@@ -426,10 +426,10 @@ namespace TorlaNor
         }
         #endregion
 
-        public void SetMenu(string cuurentMenu)
+        public void SetMenu(string currentMenu)
         {
             //菜单
-            if (cuurentMenu == "Home")
+            if (currentMenu == "Home")
             {
                 this.btnHome.ForeColor = System.Drawing.Color.LightGray;
                 this.btnHome.Tag = "CurrentMenu";
@@ -453,7 +453,7 @@ namespace TorlaNor
                 this.wbHome.Visible = false;
             }
 
-            if (cuurentMenu == "Corp")
+            if (currentMenu == "Corp")
             {
                 this.btnCorp.ForeColor = System.Drawing.Color.LightGray;
                 this.btnCorp.Tag = "CurrentMenu";
@@ -475,7 +475,7 @@ namespace TorlaNor
                 this.wbCorp.Visible = false;
             }
 
-            if (cuurentMenu == "Pst")
+            if (currentMenu == "Pst")
             {
                 this.btnPst.ForeColor = System.Drawing.Color.LightGray;
                 this.btnPst.Tag = "CurrentMenu";
@@ -498,7 +498,7 @@ namespace TorlaNor
                 this.wbPst.Visible = false;
             }
 
-            if (cuurentMenu == "SynoLia")
+            if (currentMenu == "SynoLia")
             {
                 this.btnSynoLia.ForeColor = System.Drawing.Color.LightGray;
                 this.btnSynoLia.Tag = "CurrentMenu";
@@ -520,7 +520,7 @@ namespace TorlaNor
                 this.wbSynoLia.Visible = false;
             }
 
-            if (cuurentMenu == "Auak")
+            if (currentMenu == "Auak")
             {
                 this.btnAuak.ForeColor = System.Drawing.Color.LightGray;
                 this.btnAuak.Tag = "CurrentMenu";
@@ -542,7 +542,7 @@ namespace TorlaNor
                 this.wbAuak.Visible = false;
             }
 
-            if (cuurentMenu == "GongZuo")
+            if (currentMenu == "GongZuo")
             {
                 this.btnGongZuo.ForeColor = System.Drawing.Color.LightGray;
                 this.btnGongZuo.Tag = "CurrentMenu";
@@ -564,7 +564,7 @@ namespace TorlaNor
                 this.wbGongZuo.Visible = false;
             }
 
-            if (cuurentMenu == "China")
+            if (currentMenu == "China")
             {
                 this.btnChina.ForeColor = System.Drawing.Color.LightGray;
                 this.btnChina.Tag = "CurrentMenu";
@@ -586,7 +586,7 @@ namespace TorlaNor
                 this.wbChina.Visible = false;
             }
             
-            if (cuurentMenu == "Xun")
+            if (currentMenu == "Xun")
             {
                 this.btnXun.ForeColor = System.Drawing.Color.LightGray;
                 this.btnXun.Tag = "CurrentMenu";
@@ -608,7 +608,7 @@ namespace TorlaNor
                 this.wbXun.Visible = false;
             }
 
-            if (cuurentMenu == "Guo")
+            if (currentMenu == "Guo")
             {
                 this.btnGuo.ForeColor = System.Drawing.Color.LightGray;
                 this.btnGuo.Tag = "CurrentMenu";
@@ -630,7 +630,7 @@ namespace TorlaNor
                 this.wbGuo.Visible = false;
             }
 
-            if (cuurentMenu == "ShuMa")
+            if (currentMenu == "ShuMa")
             {
                 this.btnShuMa.ForeColor = System.Drawing.Color.LightGray;
                 this.btnShuMa.Tag = "CurrentMenu";
@@ -652,7 +652,7 @@ namespace TorlaNor
                 this.wbShuMa.Visible = false;
             }
             
-            if (cuurentMenu == "FuYin")
+            if (currentMenu == "FuYin")
             {
                 this.btnFuYin.ForeColor = System.Drawing.Color.LightGray;
                 this.btnFuYin.Tag = "CurrentMenu";

@@ -116,7 +116,7 @@ namespace TorlaNor
                     return;
                 }
 
-                target = Target.ParshFromXML(match.Value);
+                target = Target.ParseFromXML(match.Value);
                 string listUrl = "";
                 int itemCount = -1;
                 string resultStr = "";
@@ -541,7 +541,7 @@ namespace TorlaNor
 
         /// <summary>
         /// Posts the result text and the image list to TargetPost. The status turns green only when
-        /// the post succeeded and IsErrorForPost returns true.
+        /// the post succeeded and IsPostAccepted returns true.
         /// </summary>
         private void btnPost_Click(object sender, EventArgs e)
         {
@@ -579,7 +579,7 @@ namespace TorlaNor
                 }
                 string Message = "";
 
-                if (response.isSuccess && FileHelper.IsErrorForPost(response.msg, out Message))
+                if (response.isSuccess && FileHelper.IsPostAccepted(response.msg, out Message))
                 {
                     this.post_status.Text = "成功";
                     this.post_status.ForeColor = Color.Green;

@@ -76,9 +76,9 @@ namespace RallaLia.Tests
         }
 
         [Fact]
-        public void ParshFromXMLReadsTheRuleSet()
+        public void ParseFromXMLReadsTheRuleSet()
         {
-            Target target = Target.ParshFromXML(File.ReadAllText(Path.Combine(Site.Root, "rules", "1_1.xml")));
+            Target target = Target.ParseFromXML(File.ReadAllText(Path.Combine(Site.Root, "rules", "1_1.xml")));
 
             Assert.Equal(new object[] { "示例商城", "商品", 100, "http://sites.example/post-data.htm", "detail\\.htm\\?id=\\d+", "preview" },
                 new object[] { target.SiteName, target.TargetType, target.TargetTime, target.TargetPost, target.ListRule, target.ListFilter });
@@ -112,13 +112,13 @@ namespace RallaLia.Tests
 
             Assert.True(ok.isSuccess);
             Assert.Equal("ok: pageID=7, 3 个字段, 1 个文件", ok.msg);
-            Assert.True(FileHelper.IsErrorForPost(ok.msg, out message));
+            Assert.True(FileHelper.IsPostAccepted(ok.msg, out message));
             Assert.Equal("pageID=7, 3 个字段, 1 个文件", message);
             string saved = Directory.GetFiles(Path.Combine(Site.Root, "posted"), "a.jpg", SearchOption.AllDirectories).OrderBy(File.GetLastWriteTime).Last();
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(saved));
 
             Response refused = FileHelper.HttpPostData("http://sites.example/post-data.htm", new List<KeyValue>(), "title=x");
-            Assert.False(FileHelper.IsErrorForPost(refused.msg, out message));
+            Assert.False(FileHelper.IsPostAccepted(refused.msg, out message));
             Assert.Equal("缺少 pageID", message);
 
             Assert.False(FileHelper.HttpPostData("http://sites.example/none.htm", new List<KeyValue>(), "pageID=1").isSuccess);
