@@ -51,12 +51,12 @@ namespace TorlaNor {
             // 
             // timDate
             // 
-            this.timDate.Tick += new System.EventHandler(this.timer2_Tick);
+            this.timDate.Tick += new System.EventHandler(this.timDate_Tick);
             // 
             // timComped
             // 
             this.timComped.Enabled = true;
-            this.timComped.Tick += new System.EventHandler(this.timer3_Tick);
+            this.timComped.Tick += new System.EventHandler(this.timComped_Tick);
             // 
             // pnlWb
             // 
@@ -118,7 +118,7 @@ namespace TorlaNor {
             this.lblWelcome.Size = new System.Drawing.Size(217, 14);
             this.lblWelcome.TabIndex = 30;
             this.lblWelcome.Text = "欢迎使用星辰云聚宝盆软件 V3.20";
-            this.lblWelcome.Click += new System.EventHandler(this.label1_Click);
+            this.lblWelcome.Click += new System.EventHandler(this.lblWelcome_Click);
             // 
             // lblErpName
             // 

@@ -288,7 +288,7 @@ namespace TorlaNor
             this.WindowState = FormWindowState.Minimized;
         }
      
-        private void timer3_Tick(object sender, EventArgs e)
+        private void timComped_Tick(object sender, EventArgs e)
         {
             if (iscom == true)
             {
@@ -296,7 +296,7 @@ namespace TorlaNor
                 this.timComped.Enabled = false;
             }
         }
-        private void timer2_Tick(object sender, EventArgs e)
+        private void timDate_Tick(object sender, EventArgs e)
         {
             this.lblTime.Text = DateTime.Now.ToLongDateString() + DateTime.Now.ToLongTimeString();
         }      
@@ -358,7 +358,7 @@ namespace TorlaNor
 
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblWelcome_Click(object sender, EventArgs e)
         {
 
         }
