@@ -775,7 +775,6 @@ namespace TorlaNor
         public string GetJson(string url)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("");
             string dir = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string path = Path.GetFullPath(Path.Combine(dir, url));
             if (!path.StartsWith(dir, StringComparison.OrdinalIgnoreCase))

@@ -146,8 +146,7 @@ namespace TorlaNor
                 bool firstPass = true;
                 bool post_flag = true;
 
-                OrderedPageSet pageSet = null;
-                pageSet = ProcessHelper.LoadAllPage(pageurl, curRule.page.PageStart, curRule.page.PageEnd, curRule.page.PageRule);  //加载所有的分页信息 合并于一个OrderedPageList中
+                OrderedPageSet pageSet = ProcessHelper.LoadAllPage(pageurl, curRule.page.PageStart, curRule.page.PageEnd, curRule.page.PageRule);  //加载所有的分页信息 合并于一个OrderedPageList中
                 // Pages are taken from the front until the set is empty. After the first page the
                 // set is reloaded with the chosen rule's paging.
                 while (pageSet.Count() > 0)
@@ -232,8 +231,7 @@ namespace TorlaNor
                                 tempCount = tempCount + 1;
                                 continue;
                             }
-                            List<string> DataItems = new List<string>();
-                            DataItems = ProcessHelper.ExtractItems(originHtm, curRule.item.ItemStart, curRule.item.ItemEnd, curRule.item.ItemPattern, curRule.item.ItemFilter);
+                            List<string> DataItems = ProcessHelper.ExtractItems(originHtm, curRule.item.ItemStart, curRule.item.ItemEnd, curRule.item.ItemPattern, curRule.item.ItemFilter);
                             //处理Items段
 
                             
@@ -388,8 +386,7 @@ namespace TorlaNor
                             post_flag = false;
                             break;
                         }
-                        List<string> DataItems = new List<string>();
-                        DataItems = ProcessHelper.ExtractItems(Htm, curRule.item.ItemStart, curRule.item.ItemEnd, curRule.item.ItemPattern, curRule.item.ItemFilter);
+                        List<string> DataItems = ProcessHelper.ExtractItems(Htm, curRule.item.ItemStart, curRule.item.ItemEnd, curRule.item.ItemPattern, curRule.item.ItemFilter);
                         System.Console.WriteLine("目标数据个数:" + DataItems.Count);
 
                         itemCount = DataItems.Count;
@@ -509,7 +506,7 @@ namespace TorlaNor
                     // The local file is the part after the first "/" under the app folder. For
                     // example "img/2/a.jpg" becomes BaseDirectory + "2\a.jpg".
                     string upload_file = AppDomain.CurrentDomain.BaseDirectory + item.value.Substring(item.value.IndexOf("/") + 1).Replace("/", "\\");
-                    upload_box.AppendText(upload_file + "\r\n"); ;
+                    upload_box.AppendText(upload_file + "\r\n");
 
                 }
                 // Final order is pageID, iurls (the row count), listurl, then the detail fields.
@@ -554,8 +551,7 @@ namespace TorlaNor
                 return;
             }
             List<KeyValue> list = new List<KeyValue>();
-            int replaceImgUrls = ReplaceImgUrls.Count;
-            for (int i = 0; i < replaceImgUrls; i++)
+            for (int i = 0; i < ReplaceImgUrls.Count; i++)
             {
                 KeyValue item = ReplaceImgUrls[i];
                 // The key becomes the file name after the last "/". The value becomes the same
