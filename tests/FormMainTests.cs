@@ -11,7 +11,7 @@ using Xunit;
 
 namespace RallaLia.Tests
 {
-    /// <summary>The main window (J1-J6), built as Program builds it and shown, so Load runs.</summary>
+    /// <summary>The main window, built as Program builds it and shown, so Load runs.</summary>
     public class FormMainTests : IDisposable
     {
         private readonly formMain form;

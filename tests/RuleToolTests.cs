@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RallaLia.Tests
 {
-    /// <summary>The rule tool (J5 appOpenRule, J7-J10) as the portal page opens it, against the stand-in site.</summary>
+    /// <summary>The rule tool as the portal page opens it through appOpenRule, against the stand-in site.</summary>
     public class RuleToolTests : IDisposable
     {
         private readonly formMain main;

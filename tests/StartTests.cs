@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RallaLia.Tests
 {
-    /// <summary>The start (J1) and the window's close and minimise (J3), through Program.Main.</summary>
+    /// <summary>The start and the window's close and minimise, through Program.Main.</summary>
     public class StartTests
     {
         /// <summary>Runs Program.Main on a thread of its own (its Application.Exit ends only that thread's loops) while user acts in it.</summary>
